@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SetRandom {
+
+    public static bool random;
+
+    public SetRandom()
+    {
+        random = true;
+    }
+}
