@@ -96,6 +96,44 @@ public class GameTests
         Assert.Equal("next level scene", Application.loadedLevelName);
         Assert.Equal(26f, StatsManager.statsRedSquares);
         Assert.Equal((3, 30), (StatsManager.statsMoves, StatsManager.statsDistance));
+
+        // the win unlocks level 2
+        Assert.True(Program.Select(2));
+        Assert.Equal(Color.green.ToString(), Colour(2));
+    }
+
+    // the win line, sent as SpawnManager sends it, reaches the player
+    static void ReachWinLine(int level, int newestLevel)
+    {
+        (LevelManager.newestLevel, LevelManager.newestStage) = (newestLevel, (newestLevel - 1) / 9 + 1);
+        LevelManager.saveData();
+        Assert.True(Program.Select(level));
+        Scenes.Game();
+        Engine.Frame();
+        GameObject winLine = Find("WinLine");
+        winLine.tag = "Green";
+        winLine.GetComponent<Rigidbody2D>().isKinematic = false;
+        winLine.transform.position = Find("Player").transform.position;
+        Engine.Frame();
+        Assert.Equal("next level scene", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void WinningLevelNineCompletesStageOne()
+    {
+        ReachWinLine(9, 9);
+        Assert.True(Program.Select(1));
+        Assert.StartsWith("Stage completed", Find("Completed").GetComponent<Text>().text);
+        Assert.True(Program.Select(10));
+        Assert.Equal(Color.green.ToString(), Colour(10));
+    }
+
+    [Fact]
+    public void WinningAnOlderLevelAgainKeepsProgress()
+    {
+        ReachWinLine(2, 5);
+        LevelManager.loadData();
+        Assert.Equal((5, 1), (LevelManager.newestLevel, LevelManager.newestStage));
     }
 
     [Fact]

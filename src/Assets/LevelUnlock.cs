@@ -7,6 +7,7 @@ public class LevelUnlock : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         
+        LevelManager.loadData();
         if (Application.loadedLevelName == "level select")
         {
 

@@ -110,6 +110,13 @@ public class PlayerMovement : MonoBehaviour
             Time.timeScale = 0;
             //set the collider object to move outside of the visible screen
             coll.collider.gameObject.transform.position = new Vector3(-10,-10,-10);
+            //winning the newest level unlocks the next one
+            if (LevelManager.selectedLevel == LevelManager.newestLevel)
+            {
+                LevelManager.newestLevel++;
+                LevelManager.newestStage = (LevelManager.newestLevel - 1) / 9 + 1;
+                LevelManager.saveData();
+            }
             Application.LoadLevel("next level scene"); //play level done scene
 		}
 	}
