@@ -62,13 +62,16 @@ public static class Program
     public static void Play(params string[] touches)
     {
         Text levelText = GameObject.Find("Level Text").GetComponent<Text>();
+        // each touch as the frame it starts at and its side
+        (double start, string side)[] timed = touches.Select(t => t.Split(':'))
+            .Select(t => (Math.Round(double.Parse(t[0], CultureInfo.InvariantCulture) / Engine.frameTime), t[1])).ToArray();
         int frame = 0;
         while (Application.loadedLevelName == "game" && frame < 6000)
         {
             frame++;
             string side = "-";
-            foreach (string[] touch in touches.Select(t => t.Split(':')))
-                if (Math.Round(double.Parse(touch[0], CultureInfo.InvariantCulture) / Engine.frameTime) <= frame) side = touch[1];
+            foreach ((double start, string held) in timed)
+                if (start <= frame) side = held;
             Touch(side);
             Engine.Frame();
         }

@@ -282,7 +282,7 @@ namespace UnityEngine
             if (Time.timeScale != 0)
                 foreach (MonoBehaviour script in Live<MonoBehaviour>()) Call(script, "FixedUpdate");
             foreach (Rigidbody2D body in Live<Rigidbody2D>().Where(b => !b.isKinematic))
-                body.transform.position += new Vector3(body.velocity.x, body.velocity.y, 0) * Time.deltaTime;
+                body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             Collide();
             foreach (MonoBehaviour script in Live<MonoBehaviour>()) Call(script, "Update");
         }
