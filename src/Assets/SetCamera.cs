@@ -4,7 +4,7 @@ public class SetCamera : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        float ratio = ((float)Screen.width) / ((float)Screen.height);
+        float ratio = (float)Screen.width / Screen.height;
         gameObject.GetComponent<Camera>().orthographicSize = 5 + (float)(0.625 - ratio) * 8;
 	}
 	
