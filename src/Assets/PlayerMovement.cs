@@ -94,11 +94,11 @@ public class PlayerMovement : MonoBehaviour
                 Application.LoadLevel("end scene");
             } else
             {
-                double temp = Math.Round(Time.timeSinceLevelLoad, 2);
-                StatsManager.statsScoreTime = temp;
-                if (temp > PlayerPrefs.GetFloat("bestTime"))
+                double scoreTime = Math.Round(Time.timeSinceLevelLoad, 2);
+                StatsManager.statsScoreTime = scoreTime;
+                if (scoreTime > PlayerPrefs.GetFloat("bestTime"))
                 {
-                    PlayerPrefs.SetFloat("bestTime", (float)temp);
+                    PlayerPrefs.SetFloat("bestTime", (float)scoreTime);
                 }
                 Application.LoadLevel("random end scene");
             }
