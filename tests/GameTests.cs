@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The jobs, as the example plays them: its scenes and the stand-in's frame loop.
+// The game, as the example plays it: its scenes and the stand-in's frame loop.
 public class GameTests
 {
     static readonly string[] winLevel1 = { "1:R", "1.2:-", "4.4:R", "4.6:-", "9:L", "9.2:-" };
